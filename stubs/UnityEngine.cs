@@ -161,8 +161,9 @@ namespace UnityEngine
 		{
 			foreach (var body in Engine.Live<Rigidbody>())
 				body.transform.position = body.transform.position + body.velocity * Time.deltaTime;
-			foreach (var body in Engine.Live<Collider>().Where(c => c.GetComponent<Rigidbody>() != null))
-				foreach (var trigger in Engine.Live<Collider>().Where(c => c.isTrigger && c != body))
+			var colliders = Engine.Live<Collider>();
+			foreach (var body in colliders.Where(c => c.GetComponent<Rigidbody>() != null))
+				foreach (var trigger in colliders.Where(c => c.isTrigger && c != body))
 				{
 					if (!body.Overlaps(trigger))
 						touching.Remove((body, trigger));
