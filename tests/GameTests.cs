@@ -34,7 +34,7 @@ public class GameTests
 		scene.start.SetActive(false);
 		Frames(1, "Jump");
 		Frames(1);
-		Assert.Equal(scene.ball.GetComponent<Jump>().força * 0.0004f, scene.ball.GetComponent<Rigidbody>().velocity.y, 3);
+		Assert.Equal(scene.ball.GetComponent<Jump>().força * Time.deltaTime * Time.deltaTime, scene.ball.GetComponent<Rigidbody>().velocity.y, 3);
 		Assert.True(Ball.position.y > 0);
 	}
 
