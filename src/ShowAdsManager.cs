@@ -106,4 +106,8 @@ public class ShowAdsManager : MonoBehaviour
 		bannerView.Destroy ();
 		interstitialAd.Destroy ();
 	}
+	void OnDestroy(){
+
+		rewardBasedVideo.OnAdRewarded -= HandleReward;
+	}
 }

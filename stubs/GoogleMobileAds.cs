@@ -47,7 +47,7 @@ namespace GoogleMobileAds.Api
 		public static RewardBasedVideoAd Instance { get; } = new RewardBasedVideoAd();
 		bool loaded;
 
-		public event EventHandler<Reward> OnAdRewarded;
+		public EventHandler<Reward> OnAdRewarded;
 		public void LoadAd(AdRequest request, string unitId) => loaded = true;
 		public bool IsLoaded() => loaded;
 

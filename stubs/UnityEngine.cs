@@ -210,6 +210,7 @@ namespace UnityEngine
 			if (Application.next == null)
 				return;
 			Send("OnDisable");
+			Send("OnDestroy");
 			GameObject.all.Clear();
 			invokes.Clear();
 			Application.loadedLevelName = Application.next;

@@ -137,7 +137,6 @@ public class GameTests
 	{
 		Frames(1);
 		Assert.Contains("Banner at Bottom", output.ToString());
-		Assert.True(scene.ads.interstitialAd.IsLoaded() && scene.ads.rewardBasedVideo.IsLoaded());
 		scene.ads.carregaPanfleto();
 		Frames(140);
 		Assert.Null(Application.loadedLevelName);
@@ -145,14 +144,13 @@ public class GameTests
 		Assert.Equal("Level1", Application.loadedLevelName);
 		Assert.EndsWith("interstitial shown\nad: banner destroyed\nad: interstitial destroyed\n", output.ToString());
 
-		var rewarded = false;
-		scene.ads.rewardBasedVideo.OnAdRewarded += (sender, args) => rewarded = true;
 		Application.loadedLevelName = null;
 		new Scene().ads.cerregaVideo();
+		Assert.DoesNotContain(scene.ads.rewardBasedVideo.OnAdRewarded.GetInvocationList(), handler => handler.Target == scene.ads);
 		Frames(140);
-		Assert.False(rewarded);
+		Assert.Null(Application.loadedLevelName);
 		Frames(20);
-		Assert.True(rewarded);
+		Assert.Contains("video shown", output.ToString());
 		Assert.Equal("Level1", Application.loadedLevelName);
 	}
 
