@@ -29,12 +29,12 @@ public class ShowAdsManager : MonoBehaviour
 	void Start ()
 	{
 
-		RequesteBanner ();
-		RequestInistia ();
+		RequestBanner ();
+		RequestInterstitial ();
 		RequestRewardvideo ();
 	}
 
-	public void RequesteBanner()
+	public void RequestBanner()
 	{
 		string adUnitBannerViewId = "YOUR_BANNER_AD_UNIT_ID";
 
@@ -43,7 +43,7 @@ public class ShowAdsManager : MonoBehaviour
 
 		bannerView.LoadAd(requestBan);
 	}
-	private void RequestInistia(){
+	private void RequestInterstitial(){
 
 		string adUnitid = "YOUR_INTERSTITIAL_AD_UNIT_ID";
 
@@ -69,7 +69,7 @@ public class ShowAdsManager : MonoBehaviour
 		rewardBasedVideo.LoadAd (rewordvideo,adUnitRewordid);
 
 	}
-	public void showIntertiali(){
+	public void showInterstitial(){
 
 		// If no ad has loaded yet, nothing happens and the level is not reloaded.
 		if (interstitialAd.IsLoaded ()) {
@@ -80,9 +80,9 @@ public class ShowAdsManager : MonoBehaviour
 	}
 	public void carregaPanfleto(){
 
-		// Invoke looks the method up by name, so renaming showIntertiali stops this call without
+		// Invoke looks the method up by name, so renaming showInterstitial stops this call without
 		// any error.
-		Invoke("showIntertiali",3f);
+		Invoke("showInterstitial",3f);
 	
 	}
 	public void cerregaVideo(){
