@@ -55,18 +55,18 @@ public class ShowAdsManager : MonoBehaviour
 		}
 		interstitialAd = new InterstitialAd (adUnitid);
 
-		AdRequest inters = new AdRequest.Builder ().Build ();
+		AdRequest request = new AdRequest.Builder ().Build ();
 
-		interstitialAd.LoadAd (inters);
+		interstitialAd.LoadAd (request);
 	}
 
 
 	private void RequestRewardvideo(){
 
-		string adUnitRewordid = "YOUR_REWARDED_VIDEO_AD_UNIT_ID";
-		AdRequest rewordvideo = new AdRequest.Builder ().Build ();
+		string adUnitRewardId = "YOUR_REWARDED_VIDEO_AD_UNIT_ID";
+		AdRequest request = new AdRequest.Builder ().Build ();
 
-		rewardBasedVideo.LoadAd (rewordvideo,adUnitRewordid);
+		rewardBasedVideo.LoadAd (request,adUnitRewardId);
 
 	}
 	public void showInterstitial(){
